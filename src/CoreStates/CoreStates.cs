@@ -26,6 +26,7 @@ namespace CoreStates
 			Context.spawner.Machine.Switch<SpawnerStates.Paused>();
 			Context.ConfigureEnvironment(Context.statesInit.started);
 			Context.background.SwitchBackground();
+			Context.gameArea.OnBegan += RunTheGame;
 		}
 		public override void Leave()
 		{
