@@ -27,11 +27,7 @@ namespace UnityEngine
 			while ((fresh = InPlay(b => !b.started)).Count > 0)
 			{
 				foreach (MonoBehaviour b in fresh)
-					if (!b.awoken)
-					{
-						b.awoken = true;
-						b.Call("Awake");
-					}
+					b.Call("Awake");
 				foreach (MonoBehaviour b in fresh)
 				{
 					b.started = true;
