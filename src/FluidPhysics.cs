@@ -14,16 +14,16 @@ public class FluidPhysics : MonoBehaviour
 	
 	void OnTriggerStay2D(Collider2D other)
 	{
-		float waterTop = other.bounds.extents.y;
-		float gameObjectBottom = collider2D.bounds.extents.y;
-		float waterCenter = other.bounds.center.y;
-		float gameObjectCenter = collider2D.bounds.center.y;
+		float gameObjectHalfHeight = other.bounds.extents.y;
+		float waterHalfHeight = collider2D.bounds.extents.y;
+		float gameObjectCenter = other.bounds.center.y;
+		float waterCenter = collider2D.bounds.center.y;
 		// Equals this trigger's top minus the other collider's bottom, i.e. how deep the other
 		// object sits. For example, water centred at -2 with half-height 2 has its top at 0, and a
 		// body centred at -0.5 with half-height 0.5 has its bottom at -1, so the depth is 1.
-		float gameObjectDepth = waterTop + gameObjectBottom - waterCenter + gameObjectCenter;
+		float gameObjectDepth = gameObjectHalfHeight + waterHalfHeight - gameObjectCenter + waterCenter;
 		// Capped at the body's full height, so a fully submerged body gets no more lift.
-		float gameObjectDisplacedDepth = Mathf.Min(gameObjectDepth, waterTop * 2);
+		float gameObjectDisplacedDepth = Mathf.Min(gameObjectDepth, gameObjectHalfHeight * 2);
 		float gameObjectWidth = other.bounds.extents.x * 2;
 		float displacedVolume = gameObjectDisplacedDepth * gameObjectWidth;
 		float force = density * displacedVolume * gravity;
