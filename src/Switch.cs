@@ -16,8 +16,7 @@ public class Switch : MonoBehaviour {
 	protected virtual void Awake () {
 		gestureDetector = GetComponent<GestureDetector>();
 		gestureDetector.OnBegan += (t) => {
-			var b = on ? Off() : On();
-			if (b) {
+			if (on ? Off() : On()) {
 				on = !on;
 			}
 		};
